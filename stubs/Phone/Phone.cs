@@ -148,15 +148,6 @@ namespace DalbeBex.Phone
         }
 
         /// <summary>
-        /// The number of the first line that holds the text, for a test to tap or type into.
-        /// </summary>
-        public int Find(string text)
-        {
-            var line = Screen.Split('\n').First(l => l.StartsWith("[") && l.Contains(text));
-            return int.Parse(line.Substring(1, line.IndexOf(']') - 1));
-        }
-
-        /// <summary>
         /// Runs the action on the main loop, then pumps until the app has settled: an alert waits
         /// for an answer, or no loading popup is open and the screen has not changed for a moment.
         /// </summary>

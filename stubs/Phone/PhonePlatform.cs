@@ -88,7 +88,7 @@ namespace DalbeBex.Phone
 
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => Task.FromResult(Stream.Null);
 
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+        public IIsolatedStorageFile GetUserStoreForApplication() => new AppStore();
 
         public void OpenUriAction(Uri uri) => Xamarin.Essentials.PhoneDevice.Output("Navegador: " + uri);
 
@@ -108,6 +108,29 @@ namespace DalbeBex.Phone
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
 
         public IResourceDictionary GetSystemResources() => new ResourceDictionary();
+
+        /// <summary>
+        /// The app's private files (Xamarin.Forms keeps its image cache there), in the temp folder.
+        /// </summary>
+        class AppStore : IIsolatedStorageFile
+        {
+            static readonly string Root = Path.Combine(Path.GetTempPath(), "dalbebex-phone-files");
+
+            static string Full(string path) => Path.Combine(Root, path);
+
+            public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult<DateTimeOffset>(File.GetLastWriteTimeUtc(Full(path)));
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) =>
+                Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
+        }
 
         /// <summary>
         /// Nothing is drawn, so animations get no frames.
