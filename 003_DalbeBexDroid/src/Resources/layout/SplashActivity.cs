@@ -1,4 +1,5 @@
 using Android.App;
+using Android.Content;
 using Android.Graphics;
 using Android.OS;
 using Android.Views;
@@ -60,9 +61,10 @@ namespace DalbeBex.Droid.Resources.layout
             // animations finish.
             System.Threading.Thread.Sleep(2000);
             // StartActivity must be called on the UI thread, so the pool thread posts it back.
+            // The launch intent's extras (name, clave) are handed on to MainActivity.
             RunOnUiThread(() =>
             {
-                StartActivity(typeof(MainActivity));
+                StartActivity(new Intent(this, typeof(MainActivity)).PutExtras(Intent));
             });
         }
     }
