@@ -128,7 +128,7 @@ namespace DalbeBex.Phone
             var parts = command.Split(' ', 2);
             if (parts[0] == "tab")
             {
-                var tabs = Chain().OfType<TabbedPage>().Last();
+                var tabs = Chain().OfType<TabbedPage>().LastOrDefault() ?? throw new ArgumentOutOfRangeException(nameof(command));
                 tabs.CurrentPage = tabs.Children[int.Parse(parts[1]) - 1];
                 return;
             }

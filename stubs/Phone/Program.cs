@@ -18,7 +18,7 @@ while (true)
     {
         phone.Do(command);
     }
-    catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException || e is InvalidOperationException)
+    catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
     {
         Console.WriteLine("Orden no válida: N, N texto, back, tab N, q");
     }
