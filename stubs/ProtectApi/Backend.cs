@@ -119,12 +119,13 @@ namespace ProtectApi
 
             usuario.Token = Guid.NewGuid().ToString("N");
             Save();
-            var agencia = Registro(usuario.Poliza).AutoEmitido.Agencia;
+            var auto = Registro(usuario.Poliza).AutoEmitido;
+            var agencia = auto.Agencia;
             var result = Result(true, "Bienvenido.", new LoginResponse
             {
                 res = true,
                 poliza = usuario.Poliza,
-                estadopoliza = Registro(usuario.Poliza).AutoEmitido.AutoEmitidoIdentificacion.PolizaEstado,
+                estadopoliza = auto.AutoEmitidoIdentificacion.PolizaEstado,
                 nombreagencia = agencia.Agencia,
                 imagenagencia = agencia.AgenciaImagen
             });
