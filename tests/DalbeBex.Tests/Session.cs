@@ -50,12 +50,20 @@ namespace DalbeBex.Tests
         }
 
         /// <summary>
+        /// Ana registered in the backend with the policy, as if through the register page.
+        /// </summary>
+        public void RegisterAna(string poliza = AnaPoliza, string rfc = AnaRfc)
+        {
+            Backend.CreateUser(new RegisterDto { Email = Ana, Password = Clave, Poliza = poliza, RFC = rfc });
+        }
+
+        /// <summary>
         /// Ana registered with the insurer's policy and signed in through Android's handed-over
         /// credentials: the app opens at home.
         /// </summary>
         public Phone.Phone SignedIn(string poliza = AnaPoliza, string rfc = AnaRfc, params string[] args)
         {
-            Backend.CreateUser(new RegisterDto { Email = Ana, Password = Clave, Poliza = poliza, RFC = rfc });
+            RegisterAna(poliza, rfc);
             return Start(new[] { "--name", Ana, "--clave", Clave }.Concat(args).ToArray());
         }
 

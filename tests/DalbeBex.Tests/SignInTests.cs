@@ -1,4 +1,3 @@
-using ServicesZalvirioProtectV2.Models;
 using Xamarin.Essentials;
 using Xunit;
 
@@ -9,16 +8,11 @@ namespace DalbeBex.Tests
     /// </summary>
     public class SignInTests
     {
-        static void RegisterAna(Session session, string poliza = Session.AnaPoliza, string rfc = Session.AnaRfc)
-        {
-            session.Backend.CreateUser(new RegisterDto { Email = Session.Ana, Password = Session.Clave, Poliza = poliza, RFC = rfc });
-        }
-
         [Fact]
         public void Login_ChecksTheFieldsThenSavesTheSessionAndOpensHome()
         {
             using var session = new Session();
-            RegisterAna(session);
+            session.RegisterAna();
             var phone = session.Start().Tap("<Iniciar Sesión>");
 
             phone.Tap("<Ingresar>").Alert("El correo no puede ser vacío.");
@@ -59,7 +53,7 @@ namespace DalbeBex.Tests
         public void Register_WithAnEmailThatHasAPolicy_AsksToReplaceIt()
         {
             using var session = new Session();
-            RegisterAna(session);
+            session.RegisterAna();
             var phone = session.Start().Tap("<Registrarme>")
                 .Type("Número de póliza", Session.LuisPoliza).Type("Correo electrónico", Session.Ana)
                 .Type("Contraseña", Session.Clave).Type("RFC", Session.LuisRfc);
@@ -77,7 +71,7 @@ namespace DalbeBex.Tests
         public void RecoverPassword_GoesBackOnlyForARegisteredEmail()
         {
             using var session = new Session();
-            RegisterAna(session);
+            session.RegisterAna();
             var phone = session.Start().Tap("<Iniciar Sesión>").Tap("Recuperar Contraseña");
 
             phone.Tap("<Recuperar Contraseña>").Alert("El correo no puede ser vacío.");

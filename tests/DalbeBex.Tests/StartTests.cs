@@ -1,4 +1,3 @@
-using ServicesZalvirioProtectV2.Models;
 using Xamarin.Essentials;
 using Xunit;
 
@@ -30,7 +29,7 @@ namespace DalbeBex.Tests
         public void SavedSession_OpensHomeWithTheHoldersData()
         {
             using var session = new Session();
-            session.Backend.CreateUser(new RegisterDto { Email = Session.Ana, Password = Session.Clave, Poliza = Session.AnaPoliza, RFC = Session.AnaRfc });
+            session.RegisterAna();
             session.Start().Tap("<Iniciar Sesión>")
                 .Type("Correo electrónico", Session.Ana).Type("Contraseña", Session.Clave).Tap("<Ingresar>");
 
