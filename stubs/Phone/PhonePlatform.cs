@@ -90,7 +90,7 @@ namespace DalbeBex.Phone
 
         public IIsolatedStorageFile GetUserStoreForApplication() => new AppStore();
 
-        public void OpenUriAction(Uri uri) => Xamarin.Essentials.PhoneDevice.Output("Navegador: " + uri);
+        public void OpenUriAction(Uri uri) => Xamarin.Essentials.Browser.OpenAsync(uri.OriginalString);
 
         public void StartTimer(TimeSpan interval, Func<bool> callback)
         {
