@@ -19,11 +19,11 @@ namespace ServicesZalvirioProtectV2.Models.WebServices.Response
         [XmlElement(ElementName = "Agencia")]
         public string Agencia { get; set; }
         /// <summary>
-        /// CodigoPostal, Estado and Id are int, so an empty element throws during deserialization.
-        /// Leading zeros in postal codes are also lost.
+        /// Estado and Id are int, so an empty element throws during deserialization. CodigoPostal
+        /// is text, so its leading zeros are kept.
         /// </summary>
         [XmlElement(ElementName = "CodigoPostal")]
-        public int CodigoPostal { get; set; }
+        public string CodigoPostal { get; set; }
         [XmlElement(ElementName = "Estado")]
         public int Estado { get; set; }
         [XmlElement(ElementName = "Estado_Nombre")]

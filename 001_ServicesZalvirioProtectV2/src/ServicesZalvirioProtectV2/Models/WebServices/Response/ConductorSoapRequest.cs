@@ -265,8 +265,7 @@ public class Conductor {
 	/// </summary>
 	public string domiciliocodigopostal = "";
 	/// <summary>
-	/// Setter coerces input: a non-numeric value becomes "0", and leading zeros are dropped, so
-	/// "01234" becomes "1234".
+	/// The postal code is kept as given, leading zeros included ("01234").
 	/// </summary>
 	[XmlElement(ElementName = "DomicilioCodigoPostal")]
     public string DomicilioCodigoPostal { 
@@ -274,10 +273,7 @@ public class Conductor {
 			return domiciliocodigopostal;
 		}
 		set {
-			// TryParse leaves result at 0 on failure, which is why bad or null input yields "0".
-			int result = 0;
-			int.TryParse(value, out result);
-			domiciliocodigopostal = result.ToString();
+			domiciliocodigopostal = value;
 
 		}
 	}
