@@ -1,3 +1,4 @@
+using System.Globalization;
 using Xamarin.Essentials;
 using Xunit;
 
@@ -33,9 +34,19 @@ namespace DalbeBex.Tests
             Assert.Equal(new[] { "Marcando: 5555550122" }, phone.DeviceLog);
             Assert.Empty(session.Backend.State.Alertas);
 
-            phone = session.Start("--location", "19.4326,-99.1332").Tap("<Reportar Siniestro>")
-                .Tap("<Asistencia Víal>").Type("Ingresa número celular a 10 dígitos", "5512345678").Tap("<Enviar>")
-                .Alert("Su reporte quedó registrado con el folio 1, en breve lo contactaremos.");
+            // A Spanish device writes decimals with a comma; the coordinates still go with a point.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+            try
+            {
+                phone = session.Start("--location", "19.4326,-99.1332").Tap("<Reportar Siniestro>")
+                    .Tap("<Asistencia Víal>").Type("Ingresa número celular a 10 dígitos", "5512345678").Tap("<Enviar>")
+                    .Alert("Su reporte quedó registrado con el folio 1, en breve lo contactaremos.");
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             Assert.Contains("<Reportar Siniestro>", phone.Screen);
             var alerta = Assert.Single(session.Backend.State.Alertas);

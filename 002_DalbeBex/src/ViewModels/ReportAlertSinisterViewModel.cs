@@ -180,10 +180,10 @@ namespace DalbeBex.ViewModels
                 requestObject.Email = await _ISecurityService.Get("USER");
                 requestObject.Password = await _ISecurityService.Get("PASSWORD");
                 requestObject.Poliza = await _ISecurityService.Get("POLIZA");
-                // ToString() uses the current culture, so in cultures with a comma decimal
-                // separator 19.5 becomes "19,5".
-                requestObject.Latitud = location.Latitude.ToString();
-                requestObject.Longitud = location.Longitude.ToString();
+                // Written in the invariant culture, so 19.5 stays "19.5" whatever the device's
+                // decimal separator.
+                requestObject.Latitud = location.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                requestObject.Longitud = location.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 requestObject.Telefono = Telphone;
                 requestObject.TelefonoToken = "01";
                 requestObject.IdCompania = Locator.LocatorInstance.DefaultServicio._HomeVM.IdAseguradora;
