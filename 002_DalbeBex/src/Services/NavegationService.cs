@@ -90,11 +90,11 @@ namespace DalbeBex.Services
                 if (await _ServicioMensaje.ShowMessageResult("¿Seguro que desea cerrar sesión?", "Cerrar Sesión"))
                 {
                     // Secure storage and the page cache are both cleared, so the next session
-                    // builds fresh pages. MainPage becomes a bare InitPage and App.Navigator is
-                    // not changed here.
+                    // builds fresh pages. MainPage and App.Navigator become a new stack rooted at
+                    // InitPage, so later pushes and alerts target it.
                     _ServicioSeguridad.RemoveAll();
                     contenedorPantallas.Clear();
-                    Application.Current.MainPage = new InitPage();
+                    Application.Current.MainPage = App.Navigator = new NavigationPage(new InitPage());
                 }
 
                 return;
@@ -104,7 +104,7 @@ namespace DalbeBex.Services
             {
                 _ServicioSeguridad.RemoveAll();
                 contenedorPantallas.Clear();
-                Application.Current.MainPage = new InitPage();
+                Application.Current.MainPage = App.Navigator = new NavigationPage(new InitPage());
 
                 return;
             }
