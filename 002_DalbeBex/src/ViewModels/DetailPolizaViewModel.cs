@@ -197,13 +197,11 @@ namespace DalbeBex.ViewModels
             }
             catch (Exception ex)
             {
-                // METODO records ReemplazarPoliza even though this code runs in
-                // EntendidoReemplazarPoliza.
                 Dictionary<string, string> _Data = new Dictionary<string, string>
                 {
                     { "USER", await _ISecurityService.Get("USER")},
                     { "CLASE", GetType().Name },
-                    { "METODO", nameof(ReemplazarPoliza)},
+                    { "METODO", nameof(EntendidoReemplazarPoliza)},
                 };
 
                 Crashes.TrackError(ex, _Data);

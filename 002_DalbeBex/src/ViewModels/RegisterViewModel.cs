@@ -137,7 +137,7 @@ namespace DalbeBex.ViewModels
                 ResultBase<object> userRes = await _IRestClient.PostAsync<ResultBase<object>>
                 ("https://api.carinsurance.example/api/Poliza/GetExistPolizaEmail", requestEmail);
 
-                if (requestEmail != null && userRes.success == true)
+                if (userRes != null && userRes.success == true)
                 {
                     // Answering "NO" ends the flow with no request sent. The finally block still
                     // removes the loader.
