@@ -35,7 +35,7 @@ namespace DalbeBex.Services
         /// </summary>
         public async Task<bool> ShowMessageResult(string message, string title)
         {
-            return await ((Page)App.Navigator).DisplayAlert(title, message, "SI", "NO");
+            return await App.Navigator.DisplayAlert(title, message, "SI", "NO");
         }
     }
 }
