@@ -30,7 +30,7 @@ namespace DalbeBex.Droid.Resources.layout
             base.OnCreate(bundle);
 
             // Status bar colouring needs API 21; older versions keep the theme's bar.
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 Window.ClearFlags(WindowManagerFlags.TranslucentStatus);
                 Window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
