@@ -5,6 +5,9 @@ using DalbeBex.Views.Pop;
 using Models.ResponseModel;
 using Microsoft.AppCenter.Crashes;
 using Rg.Plugins.Popup.Extensions;
+using ServicesZalvirioProtectV2.Models;
+using ServicesZalvirioProtectV2.Models.Base;
+using ServicesZalvirioProtectV2.Models.WebServices.Response;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
@@ -160,7 +163,7 @@ namespace DalbeBex.ViewModels
 
                 // The stored credentials are sent together with the new policy number and RFC, so
                 // the backend can check them against the account.
-                ServicesZalvirioProtectV2.Models.RegisterDto requestObject = new ServicesZalvirioProtectV2.Models.RegisterDto()
+                RegisterDto requestObject = new RegisterDto()
                 {
                     Email = await _ISecurityService.Get("USER"),
                     Password = await _ISecurityService.Get("PASSWORD"),
@@ -168,9 +171,7 @@ namespace DalbeBex.ViewModels
                     RFC = RFC
                 };
 
-                ServicesZalvirioProtectV2.Models.Base.ResultBase<ServicesZalvirioProtectV2.Models.WebServices.Response.ResRemplacePoliza> result;
-
-                result = await this._IRestClient.PostAsync<ServicesZalvirioProtectV2.Models.Base.ResultBase<ServicesZalvirioProtectV2.Models.WebServices.Response.ResRemplacePoliza>>(
+                ResultBase<ResRemplacePoliza> result = await this._IRestClient.PostAsync<ResultBase<ResRemplacePoliza>>(
                     "https://api.protect.example/api/Poliza/ReemplacePoliza", requestObject, false, "");
 
                 // On success the popup is closed and the new policy is saved locally before the

@@ -1,6 +1,7 @@
 using DalbeBex.Services;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
+using Models.ResponseModel;
 using ServicesZalvirioProtectV2.Models;
 using ServicesZalvirioProtectV2.Models.Base;
 using System;
@@ -64,7 +65,7 @@ namespace DalbeBex.ViewModels
                 requestObject.Password = Password;
                 // Sent with false and no token, unlike the promotions request. A token only exists
                 // after this call succeeds.
-                ResultBase<global::Models.ResponseModel.LoginResponse> result = await _IRestClient.PostAsync<ResultBase<global::Models.ResponseModel.LoginResponse>>(
+                ResultBase<LoginResponse> result = await _IRestClient.PostAsync<ResultBase<LoginResponse>>(
                            "https://api.service.example/api/Auth/Login",
                            requestObject, false);
 
