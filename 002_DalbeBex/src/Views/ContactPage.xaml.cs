@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -37,7 +38,7 @@ namespace DalbeBex.Views
             {
                 // These properties let a crash report be traced to the user name and the handler
                 // that failed.
-                System.Collections.Generic.Dictionary<string, string> Propiedades = new System.Collections.Generic.Dictionary<string, string>()
+                Dictionary<string, string> Propiedades = new Dictionary<string, string>()
                 {
                     {"USER", Locator.LocatorInstance.DefaultServicio._HomeVM.Nombre},
                     {"CLASE", this.GetType().Name},
@@ -66,7 +67,7 @@ namespace DalbeBex.Views
             }
             catch (Exception uwpEx)
             {
-                System.Collections.Generic.Dictionary<string, string> Propiedades = new System.Collections.Generic.Dictionary<string, string>()
+                Dictionary<string, string> Propiedades = new Dictionary<string, string>()
                 {
                     {"USER", Locator.LocatorInstance.DefaultServicio._HomeVM.Nombre},
                     {"CLASE", this.GetType().Name},
