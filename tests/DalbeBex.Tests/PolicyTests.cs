@@ -4,7 +4,7 @@ using Xunit;
 namespace DalbeBex.Tests
 {
     /// <summary>
-    /// Jobs 6, 7 and 8: home, policy detail with its documents and payment, replacing the policy.
+    /// Home, policy detail with its documents and payment, replacing the policy.
     /// </summary>
     public class PolicyTests
     {

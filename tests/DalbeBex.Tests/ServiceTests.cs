@@ -5,7 +5,7 @@ using Xunit;
 namespace DalbeBex.Tests
 {
     /// <summary>
-    /// Jobs 9 to 13: contact, claim report, promotions, chat, my account and signing out.
+    /// Contact, claim report, promotions, chat, my account and signing out.
     /// </summary>
     public class ServiceTests
     {

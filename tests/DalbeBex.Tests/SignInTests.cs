@@ -4,7 +4,7 @@ using Xunit;
 namespace DalbeBex.Tests
 {
     /// <summary>
-    /// Jobs 3, 4 and 5: signing in, registering and recovering the password.
+    /// Signing in, registering and recovering the password.
     /// </summary>
     public class SignInTests
     {

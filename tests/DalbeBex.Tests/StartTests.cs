@@ -4,7 +4,7 @@ using Xunit;
 namespace DalbeBex.Tests
 {
     /// <summary>
-    /// Jobs 1 and 2: opening the app, with and without a saved session or handed-over credentials.
+    /// Opening the app, with and without a saved session or handed-over credentials.
     /// </summary>
     public class StartTests
     {
