@@ -2,6 +2,7 @@ using Microsoft.AppCenter.Crashes;
 using Models.ResponseModel;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Input;
 using DalbeBex.Services;
 using ServicesZalvirioProtectV2.Models;
@@ -182,8 +183,8 @@ namespace DalbeBex.ViewModels
                 requestObject.Poliza = await _ISecurityService.Get("POLIZA");
                 // Written in the invariant culture, so 19.5 stays "19.5" whatever the device's
                 // decimal separator.
-                requestObject.Latitud = location.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                requestObject.Longitud = location.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                requestObject.Latitud = location.Latitude.ToString(CultureInfo.InvariantCulture);
+                requestObject.Longitud = location.Longitude.ToString(CultureInfo.InvariantCulture);
                 requestObject.Telefono = Telphone;
                 requestObject.TelefonoToken = "01";
                 requestObject.IdCompania = Locator.LocatorInstance.DefaultServicio._HomeVM.IdAseguradora;
